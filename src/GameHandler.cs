@@ -81,7 +81,7 @@ public class GameHandler : MonoBehaviour {
 				// it differs, so a playing loop is not restarted.
 				if(audioInfo.Length > 0 && audio.clip != audioInfo[0].audioClip) {
 					audio.clip 				= audioInfo[0].audioClip;
-					audio.volume			= audioInfo[0].audioVolume;
+					audio.volume			= audioInfo[0].audioVolume / 100;
 				}
 				audio.Play();
 			}

@@ -95,8 +95,8 @@ public class LoadingPage : MonoBehaviour {
 	
 	private void CloseLoadingPage(){
 	
-		// Slot music clips start at enum value 6, so slotIndex 0 maps to clip 6.
-		SoundManager.RequestToReplaceSound( SoundManager.currentClip,(SOUND_CLIP)(6 + GameManager.Instance.slotIndex),1.0f);
+		// Slot music clips start at SD_SLOT_1, so slotIndex 0 maps to SD_SLOT_1.
+		SoundManager.RequestToReplaceSound( SoundManager.currentClip,SOUND_CLIP.SD_SLOT_1 + GameManager.Instance.slotIndex,1.0f);
 		
 		GameManager.Instance.isLoadingPageEnable = false;
 		Destroy(this.gameObject);

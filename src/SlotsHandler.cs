@@ -24,8 +24,8 @@ public class SlotInfo {
 public class AudioInfo {
 	public string clipName;
 	/// <summary>
-	/// Volume is edited in a 0 to 100 range but assigned unchanged to AudioSource.volume, which
-	/// uses 0 to 1.
+	/// Volume is edited in a 0 to 100 range and divided by 100 for AudioSource.volume, which uses
+	/// 0 to 1.
 	/// </summary>
 	[Range(0, 100)]
 	public float audioVolume;
@@ -85,4 +85,21 @@ public class LevelInfo {
 public class PayoutInfo {
     public int amount;
 	public int ID;
+}
+
+/// <summary>
+/// The reels' handler; spinning is set while the reels turn.
+/// </summary>
+public class SlotsHandler : MonoBehaviour {
+	[HideInInspector] public bool spinning;
+
+	private static SlotsHandler _instance = null;
+	public static SlotsHandler Instance {
+		get {
+			if(_instance == null) {
+				_instance = FindObjectOfType(typeof(SlotsHandler)) as SlotsHandler;
+			}
+			return _instance;
+		}
+	}
 }
