@@ -35,7 +35,7 @@ Levels.Run(0.6f);
 Console.WriteLine("Guessed red: card at y " + Card.Instance.transform.eulerAngles.y + ", win " + Levels.Text("WinText") + ", " + GameObject.Find("WinLose").GetComponent<SpriteRenderer>().sprite.name);
 Levels.Tap("BUTake");
 Levels.Run(0.5f);
-Console.WriteLine("Took the win: back in " + Application.loadedLevelName + ", coins " + Levels.Text("CoinText"));
+Console.WriteLine("Take: back in " + Application.loadedLevelName + ", coins " + Levels.Text("CoinText"));
 
 manager.RequestToShowAds(1, 0.5f);
 Levels.Run(1);

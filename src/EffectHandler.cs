@@ -7,7 +7,6 @@ using System.Collections;
 /// </summary>
 public class EffectHandler : MonoBehaviour {
 	public GameObject[]		winEffectText;
-	public float			popUpTime = 2.0f;
 
 	[HideInInspector] public bool	isLevelUp;
 	[HideInInspector] public bool	isWinningPopUp;
@@ -20,9 +19,6 @@ public class EffectHandler : MonoBehaviour {
 			}
 			return _instance;
 		}
-		set {
-			_instance = value;
-		}
 	}
 
 	public void RequestToShowPopUp(GameObject effect, int index) {
@@ -32,7 +28,7 @@ public class EffectHandler : MonoBehaviour {
 	IEnumerator ShowPopUp(GameObject effect, bool isWin) {
 		isWinningPopUp = isWin;
 		effect.SetActive(true);
-		yield return new WaitForSeconds(popUpTime);
+		yield return new WaitForSeconds(2.0f);
 		effect.SetActive(false);
 		if(isWin) isWinningPopUp = false;
 	}
