@@ -62,15 +62,14 @@ namespace UnityEngine
 			return live;
 		}
 
-		/// <summary>Calls a message by name, private ones included; false when the target has none.</summary>
-		internal static bool Call(Component target, string method, params object[] args) {
+		/// <summary>Calls a message by name, private ones included; nothing when the target has none.</summary>
+		internal static void Call(Component target, string method, params object[] args) {
 			for (Type t = target.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (m.Name == method && m.GetParameters().Length == args.Length) {
 						m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
-						return true;
+						return;
 					}
-			return false;
 		}
 	}
 
