@@ -5,8 +5,9 @@ public class CardGameTests : GameTest {
 	public CardGameTests() {
 		Engine.Load("Lobby");
 		GameManager.Instance.GoToScene = Levels.Slot;
-		PlayerPrefs.SetFloat("slotWinValue", 100);
-		PlayerPrefs.SetFloat("tempSlotWinValue", 100);
+		// A slot win of 100, credited by AddCoins as the slot level does.
+		Engine.Load(Levels.Slot);
+		GameHandler.Instance.AddCoins(100, false, 5);
 		Engine.Load("CardGame");
 		Engine.Frame(1 / 60f);
 	}
@@ -64,7 +65,7 @@ public class CardGameTests : GameTest {
 		Guess("BUTake");
 		Assert.Equal(Levels.Slot, Application.loadedLevelName);
 		Assert.True(GameManager.Instance.isBonusUpWin);
-		Assert.Equal("900", Levels.Text("CoinText"));
+		Assert.Equal("1,000", Levels.Text("CoinText"));
 		Assert.Equal(0, PlayerPrefs.GetFloat("slotWinValue"));
 	}
 }
