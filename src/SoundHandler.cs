@@ -27,9 +27,8 @@ public class SoundHandler : MonoBehaviour
     {
         // Convert rounds to the nearest integer, with ties going to even, so 1.6 plays case 2.
         // Values outside the Int16 range throw an OverflowException.
-        int tempIndex = Convert.ToInt16(playIndex);
         // Indices outside 1–9 play nothing.
-        switch (tempIndex)
+        switch (Convert.ToInt16(playIndex))
         {   
             case 1:     // Play general button sound
                 SoundManager.playSound(SOUND_CLIP.SD_BUTTON, this.transform, 1, false);
