@@ -209,7 +209,7 @@ public class CardGameHandler : MonoBehaviour
 	void BUTake (){
 		GameStates.SetCurrentStateTO ( GAME_STATE.INGAME );
 		// tapIndex is 1 once any button has been accepted, and that includes Take itself.
-		GameManager.Instance.isBonusUpWin = (sBonusUpValue == 0 && tapIndex == 1) ? true : false;
+		GameManager.Instance.isBonusUpWin = sBonusUpValue == 0 && tapIndex == 1;
 		// AddCoins already put the slot win in the total, so only what the round made of it is
 		// added; a loss (isBonusUpWin) takes it back out at the slot level's start.
 		if (!GameManager.Instance.isBonusUpWin)
